@@ -70,6 +70,9 @@ namespace SpectrumStudioMDI
             CurrentPort.Parity = Parity.None;
             CurrentPort.StopBits = StopBits.One;
             CurrentPort.Handshake = Handshake.None;
+            // Under Mono ReadExisting waits for a byte when none has arrived; the timeout lets a
+            // port that does not answer be skipped instead of blocking the probe.
+            CurrentPort.ReadTimeout = _PauseTime;
 
             foreach (string PortName in PortNames)
             {

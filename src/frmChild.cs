@@ -1034,9 +1034,9 @@ namespace SpectrumStudioMDI
                 }
                 else
                 {
-                    // In wavenumber mode the cursor position is converted back to wavelength so
-                    // the line lookup always works in wavelength units.
-                    CursorPos = (6.28318530718 / e.XPosition) / 100;
+                    // In wavenumber mode the cursor position (k = 2*pi/lambda in 1/cm) is
+                    // converted back to wavelength in nm so the line lookup always works in nm.
+                    CursorPos = (6.28318530718 / e.XPosition) * 1e7;
                 }
                 // The search window is plus or minus 1% of the calibrated span across all 2048
                 // pixels, whatever the x-axis mode. Example: 400-900 nm gives a tolerance of 5 nm.
