@@ -167,7 +167,7 @@ namespace SpectrumStudioMDI
 
         private static string Number(double Value)
         {
-            return Value.ToString("R", CultureInfo.InvariantCulture);
+            return Value.ToString("G17", CultureInfo.InvariantCulture);
         }
 
         // CSV: the caption, the column names, then one row per pixel: wavelength (nm), intensity.

@@ -154,8 +154,8 @@ namespace SpectrumStudioMDI
         private delegate void AddSpectrumAndPlotDelegate(double[] CurrSpectrum, DateTime ScanEndTimeIn);
         private void AddSpectrumAndPlot(double[] CurrSpectrum, DateTime ScanEndTimeIn)
         {
-            Spectrum.AddSpectrum(CurrSpectrum, NumAverages, ScanEndTimeIn);
             Spectrum.IntegrationTime = IntegrationTime;
+            Spectrum.AddSpectrum(CurrSpectrum, NumAverages, ScanEndTimeIn);
 
             Graph.PlotXY(Spectrum.XAxis, Spectrum.Average);
             // Every new spectrum clears the line annotations and selections, so marked lines last
