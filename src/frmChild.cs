@@ -89,6 +89,7 @@ namespace SpectrumStudioMDI
 
             //Update any coefficients   
             double[] C = GetSpectrometerC();
+            Coefficients = C;
             Spectrum.SetWavelength(C);
 
 

@@ -22,6 +22,8 @@ namespace SpectrumStudioMDI
             Child.TabCtrl = tabCtrl;
             Child.TabPag = Page;
             Child.MdiParent = this;
+            // A window closed while scanning no longer reaches its parent when its scan ends.
+            Child.Disposed += (sender, e) => CheckScanState();
             Child.Show();
         }
 

@@ -151,6 +151,8 @@ namespace SpectrumStudioMDI.Tests
                     Parent.Show();
                     frmChild Child = Open(Parent, "/dev/ttyUSB2");
                     ScanOnce(Child);
+                    Ui.WaitFor(() => Device.Count("S") >= 2);
+                    System.Threading.Thread.Sleep(300);
                     Assert.Equal(2, Device.Count("S"));
                     Assert.StartsWith("Average of 1 scan(s)", Child.Graph.Caption);
                     Parent.Close();
@@ -159,7 +161,7 @@ namespace SpectrumStudioMDI.Tests
         }
 
         [Fact]
-        public void ScanContinuousRepeatsUntilStopped()
+        public void ScanContinuousRepeatsUntilStoppedAndClosingWhileScanningAsksFirst()
         {
             using (Simulator Device = new Simulator("/dev/ttyUSB3", ""))
             {
@@ -173,9 +175,15 @@ namespace SpectrumStudioMDI.Tests
                     Assert.False(Ui.Field<ToolStripMenuItem>(Parent, "itmFindSpectrometers").Enabled);
                     Click(Child, "btnStop");
                     Ui.WaitFor(() => !Child.PortBusy);
+                    System.Threading.Thread.Sleep(300);
                     int Scans = Device.Count("S");
                     System.Threading.Thread.Sleep(300);
                     Assert.Equal(Scans, Device.Count("S"));
+                    Assert.True(Ui.Field<ToolStripMenuItem>(Parent, "itmFindSpectrometers").Enabled);
+                    Click(Child, "btnScanContinuous");
+                    Assert.Single(Ui.Answering(() => Child.Close(), Dialog => Dialog.DialogResult = DialogResult.Yes));
+                    Assert.True(Child.IsDisposed);
+                    Assert.Equal(0, Ui.Field<TabControl>(Parent, "tabCtrl").TabCount);
                     Assert.True(Ui.Field<ToolStripMenuItem>(Parent, "itmFindSpectrometers").Enabled);
                     Parent.Close();
                 });
@@ -257,7 +265,15 @@ namespace SpectrumStudioMDI.Tests
                 });
                 Assert.Equal(425, Child.Spectrum.Wavelength[100], 9);
                 Assert.StartsWith(Simulator.Unit(Simulator.MainPort).CResponseID + ";400;0.25;0;0|", Settings.Default.Override + "|");
-                Assert.Equal(425, Open(Parent, Simulator.MainPort).Spectrum.Wavelength[100], 9);
+                frmChild Next = Open(Parent, Simulator.MainPort);
+                Assert.Equal(425, Next.Spectrum.Wavelength[100], 9);
+                Ui.Answering(() => Ui.Field<ToolStripButton>(Next, "btnSettings").PerformClick(), Dialog =>
+                {
+                    Assert.Equal("400", Ui.Field<TextBox>(Dialog, "tbC0").Text);
+                    Ui.Field<TextBox>(Dialog, "tbC0").Text = "300";
+                    Ui.Field<Button>(Dialog, "btnCancel").PerformClick();
+                });
+                Assert.Equal(425, Next.Spectrum.Wavelength[100], 9);
                 Parent.Close();
             });
             Settings.Default.Override = "";
