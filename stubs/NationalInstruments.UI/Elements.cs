@@ -21,7 +21,7 @@ namespace NationalInstruments.UI
     [Flags]
     public enum GraphInteractionModes
     {
-        None = 0, ZoomX = 1, ZoomY = 2, ZoomAroundPoint = 4, PanX = 8, PanY = 16,
+        ZoomX = 1, ZoomY = 2, ZoomAroundPoint = 4, PanX = 8, PanY = 16,
         DragCursor = 32, DragAnnotationCaption = 64, EditRange = 128
     }
 
