@@ -258,10 +258,22 @@ namespace SpectrumStudioMDI
             _LogFolder = Folder;
             _LogDescription = Description;
             _SerialNumber = SerialNumberIn;
-            UpdateLogFileName();
+            BuildLogFileName();
         }
 
+        // Takes up the logging values saved in Options, for the serial number this spectrum has.
         public void UpdateLogFileName()
+        {
+            SetLogFileParams(Properties.Settings.Default.DataLogSeparate,
+                Properties.Settings.Default.DataLogPrefixDate,
+                Properties.Settings.Default.DataLogPrefixTime,
+                Properties.Settings.Default.DataLogPrefixSN,
+                Properties.Settings.Default.DataLogFolder,
+                Properties.Settings.Default.DataLogDescription,
+                _SerialNumber);
+        }
+
+        private void BuildLogFileName()
         {
             DateTime Now = DateTime.Now;
             List<string> Parts = new List<string>();

@@ -218,6 +218,33 @@ namespace SpectrumStudioMDI.Tests
             Assert.Equal(Lines, Log.Length);
             Assert.Contains(Logged, Log[Separate ? 0 : 1]);
         }
+
+        [Fact]
+        public void LoggingOptionsSavedAfterTheWindowOpenedAreUsedByItsNextScan()
+        {
+            string Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(Folder);
+            Settings.Default.DataLogFolder = Folder;
+            Settings.Default.DataLogDescription = "first";
+            Settings.Default.DataLogSeparate = true;
+            Settings.Default.DataLogPrefixDate = false;
+            Settings.Default.DataLogPrefixTime = false;
+            Settings.Default.DataLogPrefixSN = false;
+            Ui.Run(() =>
+            {
+                frmParent Parent = new frmParent();
+                Parent.Show();
+                frmChild Child = Open(Parent, Simulator.MainPort);
+                Ui.Field<ToolStripButton>(Child, "btnStreamToDisk").PerformClick();
+                ScanOnce(Child);
+                Settings.Default.DataLogSeparate = false;
+                Settings.Default.DataLogDescription = "second";
+                Assert.Empty(Ui.Answering(() => ScanOnce(Child), Dialog => Dialog.Close()));
+                Parent.Close();
+            });
+            Assert.Equal(2, Directory.GetFiles(Folder).Length);
+            Assert.Equal(2, File.ReadAllLines(Path.Combine(Folder, "second.csv")).Length);
+        }
     
 
         [Fact]
