@@ -79,7 +79,7 @@ namespace SpectrumStudioMDI
 				string[] fileList = System.IO.Directory.GetFiles(_LinesDir);
 				string moleculeName;
 				foreach (string filenameWithPath in fileList) {
-					if (filenameWithPath.ToLower().IndexOf(".lines.csv") != -1) {
+					if (filenameWithPath.ToLower().EndsWith(".lines.csv")) {
 						moleculeName = System.IO.Path.GetFileName(filenameWithPath);
 						moleculeName = moleculeName.Substring(0, moleculeName.ToLower().IndexOf(".lines.csv"));
 						// Add throws if two file names give the same prefix, e.g. differing only
@@ -126,7 +126,7 @@ namespace SpectrumStudioMDI
 										// less.
 										int.TryParse(recordData[2], out lineStregth);
 										int.TryParse(recordData[1], out ionStage);
-										if ((lineStregth >= MinLineStrength) && (ionStage <= MaxIonization)) {
+										if ((lineStregth >= MinLineStrength) && (ionStage <= MaxIonization) && (ionStage >= 0) && (ionStage < RomeNumber.Length)) {
 											// Invariant culture keeps '.' as the decimal separator
 											// regardless of the system locale.
 											double.TryParse(recordData[0], NumberStyles.Any, CultureInfo.InvariantCulture, out lambda);
@@ -144,9 +144,8 @@ namespace SpectrumStudioMDI
 											while (LinesDict[intPart].ContainsKey(lambda)) {
 												lambda = lambda + 0.00000001;
 											}
-											// ionStage indexes the ten-entry suffix table, so a
-											// value outside 0..9 throws and the catch drops the
-											// rest of that file.
+											// ionStage indexes the ten-entry suffix table; rows
+											// outside 0..9 are skipped by the test above.
 											LinesDict[intPart].Add(lambda, new LineRecord(kvp.Key + RomeNumber[ionStage], ionStage, recordData[0], lineStregth));
 										}
 									}

@@ -66,12 +66,13 @@ namespace SpectrumStudioMDI
             lblConnection.Text = PortName;
             ledConnection.Value = true;
 
-            // A serial number of -1 means an unidentified unit; it keeps the default all-zero
-            // coefficients unless an override for its CResponseID exists.
+            // A serial number of -1 means an unidentified unit; it takes the unit's pixel-index
+            // coefficients 0, 1, 0, 0 unless an override for its CResponseID exists.
             if (SpectrometerIn.SerialNumber == -1)
             {
                 Text = "Unidentified Spectrometer";
                 CResponseID = SpectrometerIn.CResponseID;
+                SpectrometerIn.Coefficients.CopyTo(Coefficients, 0);
             }
             else
             {
@@ -322,250 +323,256 @@ namespace SpectrumStudioMDI
             COMPort.StopBits = StopBits.One;
             COMPort.Handshake = Handshake.None;
             COMPort.Open();
-            COMPort.WriteLine("S");
-            // InScan is set here on the worker thread, not by the click handler. Buttons are
-            // disabled by SetScanState beforehand, which blocks a second RunWorkerAsync in the
-            // meantime.
-            InScan = true;
-            CancelAverage = false;
-
-            int intAccumCounter = 0;
-
-            DateTime StartTime = DateTime.Now;
-            int GoodReads = 0;
-            int BadReads = 0;
-            int Status;
-            // Each value is wrapped in paramLock because the fields are written from the UI thread
-            // (buttons, text boxes, closing) and read from the ScanWorker thread inside the scan
-            // loop.
-            double[] temps = new double[2048];
-
-            TimeSpan ts;
-            DateTime UpdateTime = DateTime.Now;
-            int Percent = 0;
-
-            //Tell the GUI to update the progress bar
-            //We need delegates since we are updating a graphical
-            //object from a thread that doesn't own that object
-            //We can use .Invoke here because  we don't want to 
-            //return until we're sure the GUI has the latest progress info
-            UpdateProgressDelegate Delegate = new UpdateProgressDelegate(ShowProgress);
-
-            AddSpectrumAndPlotDelegate Delegate2 = new AddSpectrumAndPlotDelegate(AddSpectrumAndPlot);
-
-            string strResponse = "";
-
-            //For the checksum compare: the sum of the data bytes that
-            //the spectrometer sends should equal the sent checksum byte
-            int counter;
-            int ByteCount;
-            int NewValue;
-            double restemp;
-            int intFirstHalf;
-            double LastValue;
-            int intActualSum;
-            int CheckSum = 0;
-            bool EndOfData, GoodRead, ReceivedAck, CorrSum;
-            bool ContinueScan = true;
-            int XtraDelay;
-            do
+            try
             {
-                Status = 0;
-                counter = 0;
-                ByteCount = -1;
-                NewValue = 0;
-                intFirstHalf = 0;
-                LastValue = 0;
-                intActualSum = 0;
-                strResponse = "";
-                ReceivedAck = false;
-                EndOfData = false;
+                COMPort.WriteLine("S");
+                // InScan is set here on the worker thread, not by the click handler. Buttons are
+                // disabled by SetScanState beforehand, which blocks a second RunWorkerAsync in the
+                // meantime.
+                InScan = true;
+                CancelAverage = false;
 
-                while (!EndOfData)
+                int intAccumCounter = 0;
+
+                DateTime StartTime = DateTime.Now;
+                int GoodReads = 0;
+                int BadReads = 0;
+                int Status;
+                // Each value is wrapped in paramLock because the fields are written from the UI thread
+                // (buttons, text boxes, closing) and read from the ScanWorker thread inside the scan
+                // loop.
+                double[] temps = new double[2048];
+
+                TimeSpan ts;
+                DateTime UpdateTime = DateTime.Now;
+                int Percent = 0;
+
+                //Tell the GUI to update the progress bar
+                //We need delegates since we are updating a graphical
+                //object from a thread that doesn't own that object
+                //We can use .Invoke here because  we don't want to 
+                //return until we're sure the GUI has the latest progress info
+                UpdateProgressDelegate Delegate = new UpdateProgressDelegate(ShowProgress);
+
+                AddSpectrumAndPlotDelegate Delegate2 = new AddSpectrumAndPlotDelegate(AddSpectrumAndPlot);
+
+                string strResponse = "";
+
+                //For the checksum compare: the sum of the data bytes that
+                //the spectrometer sends should equal the sent checksum byte
+                int counter;
+                int ByteCount;
+                int NewValue;
+                double restemp;
+                int intFirstHalf;
+                double LastValue;
+                int intActualSum;
+                int CheckSum = 0;
+                bool EndOfData, GoodRead, ReceivedAck, CorrSum;
+                bool ContinueScan = true;
+                int XtraDelay;
+                do
                 {
-                    if (AbortAll)
+                    Status = 0;
+                    counter = 0;
+                    ByteCount = -1;
+                    NewValue = 0;
+                    intFirstHalf = 0;
+                    LastValue = 0;
+                    intActualSum = 0;
+                    strResponse = "";
+                    ReceivedAck = false;
+                    EndOfData = false;
+
+                    while (!EndOfData)
                     {
-                        EndOfData = true;
-                        CheckSum = -1;
-                    }
-
-                    //Update progress bar?
-                    if ((DateTime.Now - UpdateTime).TotalMilliseconds > 89)
-                    {
-                        UpdateTime = DateTime.Now;
-                        //Update the progress bar with the 
-                        //time elapsed since the scan started
-                        ts = DateTime.Now - StartTime;
-
-                        //if IntegrationTime < 350 ms
-                        //Update progress as some percentage
-                        //of 350ms (because there is overhead)
-                        XtraDelay = 0;
-                        // Below 350 ms of integration the progress bar and timeout are measured
-                        // against a 350 ms floor, which allows for the transfer overhead. Example:
-                        // 100 ms integration at 175 ms elapsed shows 50%.
-                        if (IntegrationTime < 350)
-                        {
-                            Percent = (int)Math.Round(100 * ts.TotalMilliseconds / (350.0));
-                            XtraDelay = (int)(ts.TotalMilliseconds) - 350;
-                        }
-                        else
-                        {
-                            // Example: 2000 ms integration at 1000 ms elapsed shows 50%; the
-                            // timeout below fires once more than 2500 ms have passed with no
-                            // pending bytes.
-                            Percent = (int)Math.Round(100 * ts.TotalMilliseconds / (IntegrationTime));
-                            XtraDelay = (int)(ts.TotalMilliseconds) - IntegrationTime;
-                        }                        
-                        
-                        //Clip progress bar value at 100%
-                        if (Percent > 100)
-                            Percent = 100;
-
-                        if (ReceivedAck)
-                            this.Invoke(Delegate, new object[] { Percent });
-                        else
-                            this.Invoke(Delegate, new object[] { 0 });
-
-                        //if we're over 500ms late and nothing arrived, give up on this pass
-                        if ((XtraDelay > 500) && (COMPort.BytesToRead == 0))
+                        if (AbortAll)
                         {
                             EndOfData = true;
                             CheckSum = -1;
                         }
-                    }
 
-                    if (COMPort.BytesToRead == 0)
-                    {
-                        System.Threading.Thread.Sleep(30);
-                    }
-                    else
-                    {
-                        ByteCount++;
-                        NewValue = COMPort.ReadByte();
-                        if (ReceivedAck)
+                        //Update progress bar?
+                        if ((DateTime.Now - UpdateTime).TotalMilliseconds > 89)
                         {
-                            intActualSum += NewValue;
+                            UpdateTime = DateTime.Now;
+                            //Update the progress bar with the 
+                            //time elapsed since the scan started
+                            ts = DateTime.Now - StartTime;
 
-                            // Exactly 2048 pixels are decoded. The first byte after the last pixel
-                            // is taken as the checksum, and nothing past it is read as data.
-                            if (counter < 2048)
+                            //if IntegrationTime < 350 ms
+                            //Update progress as some percentage
+                            //of 350ms (because there is overhead)
+                            XtraDelay = 0;
+                            // Below 350 ms of integration the progress bar and timeout are measured
+                            // against a 350 ms floor, which allows for the transfer overhead. Example:
+                            // 100 ms integration at 175 ms elapsed shows 50%.
+                            if (IntegrationTime < 350)
                             {
-                                // In the data stream a byte of 128 is an escape marker; it is
-                                // recognised only when Status is 0, so a 128 that arrives as the
-                                // high or low half of an absolute value is stored as data.
-                                if ((NewValue == 128) && (Status == 0))
-                                {
-                                    Status = 1;
-                                }
-                                else
-                                    switch (Status)
-                                    {
-                                        // Status 0: the byte is a signed delta from the previous
-                                        // pixel. Values above 127 are two's-complement negatives,
-                                        // so 250 becomes -6, and a previous value of 1000 gives
-                                        // 994.
-                                        case 0:
-                                            restemp = NewValue;
-                                            if (restemp > 127)
-                                                restemp -= 256;
-                                            temps[counter] = LastValue + restemp;
-                                            LastValue = temps[counter];
-                                            counter++;
-                                            break;
-                                        // Status 1: the byte after the 128 marker is the high byte
-                                        // of an absolute 16-bit value.
-                                        case 1:
-                                            intFirstHalf = 256 * NewValue;
-                                            Status = 2;
-                                            break;
-                                        // Status 2: the low byte completes the absolute value,
-                                        // e.g. bytes 3 and 232 give 3*256+232 = 1000, and it
-                                        // becomes the new base for the following deltas.
-                                        case 2:
-                                            temps[counter] = intFirstHalf + NewValue;
-                                            LastValue = temps[counter];
-                                            counter++;
-                                            Status = 0;
-                                            break;
-                                    }
+                                Percent = (int)Math.Round(100 * ts.TotalMilliseconds / (350.0));
+                                XtraDelay = (int)(ts.TotalMilliseconds) - 350;
                             }
                             else
                             {
-                                //the byte after the data is the checksum
-                                CheckSum = NewValue;
+                                // Example: 2000 ms integration at 1000 ms elapsed shows 50%; the
+                                // timeout below fires once more than 2500 ms have passed with no
+                                // pending bytes.
+                                Percent = (int)Math.Round(100 * ts.TotalMilliseconds / (IntegrationTime));
+                                XtraDelay = (int)(ts.TotalMilliseconds) - IntegrationTime;
+                            }                        
+                        
+                            //Clip progress bar value at 100%
+                            if (Percent > 100)
+                                Percent = 100;
+
+                            if (ReceivedAck)
+                                this.Invoke(Delegate, new object[] { Percent });
+                            else
+                                this.Invoke(Delegate, new object[] { 0 });
+
+                            //if we're over 500ms late and nothing arrived, give up on this pass
+                            if ((XtraDelay > 500) && (COMPort.BytesToRead == 0))
+                            {
                                 EndOfData = true;
+                                CheckSum = -1;
                             }
+                        }
+
+                        if (COMPort.BytesToRead == 0)
+                        {
+                            System.Threading.Thread.Sleep(30);
                         }
                         else
                         {
-                            //wait for an ACK\r\n before the data
-                            strResponse += (char)NewValue;
+                            ByteCount++;
+                            NewValue = COMPort.ReadByte();
+                            if (ReceivedAck)
+                            {
+                                intActualSum += NewValue;
 
-                            if (strResponse.IndexOf("ACK\r\n") != -1)
-                                ReceivedAck = true;
+                                // Exactly 2048 pixels are decoded. The first byte after the last pixel
+                                // is taken as the checksum, and nothing past it is read as data.
+                                if (counter < 2048)
+                                {
+                                    // In the data stream a byte of 128 is an escape marker; it is
+                                    // recognised only when Status is 0, so a 128 that arrives as the
+                                    // high or low half of an absolute value is stored as data.
+                                    if ((NewValue == 128) && (Status == 0))
+                                    {
+                                        Status = 1;
+                                    }
+                                    else
+                                        switch (Status)
+                                        {
+                                            // Status 0: the byte is a signed delta from the previous
+                                            // pixel. Values above 127 are two's-complement negatives,
+                                            // so 250 becomes -6, and a previous value of 1000 gives
+                                            // 994.
+                                            case 0:
+                                                restemp = NewValue;
+                                                if (restemp > 127)
+                                                    restemp -= 256;
+                                                temps[counter] = LastValue + restemp;
+                                                LastValue = temps[counter];
+                                                counter++;
+                                                break;
+                                            // Status 1: the byte after the 128 marker is the high byte
+                                            // of an absolute 16-bit value.
+                                            case 1:
+                                                intFirstHalf = 256 * NewValue;
+                                                Status = 2;
+                                                break;
+                                            // Status 2: the low byte completes the absolute value,
+                                            // e.g. bytes 3 and 232 give 3*256+232 = 1000, and it
+                                            // becomes the new base for the following deltas.
+                                            case 2:
+                                                temps[counter] = intFirstHalf + NewValue;
+                                                LastValue = temps[counter];
+                                                counter++;
+                                                Status = 0;
+                                                break;
+                                        }
+                                }
+                                else
+                                {
+                                    //the byte after the data is the checksum
+                                    CheckSum = NewValue;
+                                    EndOfData = true;
+                                }
+                            }
+                            else
+                            {
+                                //wait for an ACK\r\n before the data
+                                strResponse += (char)NewValue;
+
+                                if (strResponse.IndexOf("ACK\r\n") != -1)
+                                    ReceivedAck = true;
+                            }
                         }
                     }
-                }
 
-                //clear serial buffer
-                while (COMPort.BytesToRead > 0)
-                    NewValue = COMPort.ReadByte();
+                    //clear serial buffer
+                    while (COMPort.BytesToRead > 0)
+                        NewValue = COMPort.ReadByte();
 
-                //Calculate checksum
-                CorrSum = ((byte)(intActualSum - CheckSum) == CheckSum);
-                if (CorrSum)
-                    intAccumCounter++;
+                    //Calculate checksum
+                    CorrSum = ((byte)(intActualSum - CheckSum) == CheckSum);
+                    if (CorrSum)
+                        intAccumCounter++;
 
-                // A pass is only "good" once NumAverages correct reads have been accumulated.
-                // Until then GoodRead stays false, which makes ContinueScan request another scan
-                // even in single-scan mode.
-                GoodRead = CorrSum && !(intAccumCounter < NumAverages);
-                if (GoodRead)
-                    intAccumCounter = 0;
+                    // A pass is only "good" once NumAverages correct reads have been accumulated.
+                    // Until then GoodRead stays false, which makes ContinueScan request another scan
+                    // even in single-scan mode.
+                    GoodRead = CorrSum && !(intAccumCounter < NumAverages);
+                    if (GoodRead)
+                        intAccumCounter = 0;
 
-                // A change of integration time requested during a scan is applied only between
-                // complete averages, on the port this worker already has open, so the device is
-                // never opened twice.
-                if (SetIntegrationTimeWhenReady && GoodRead)
-                {
-                    SetIntegrationTime(ref COMPort);
-                }
+                    // A change of integration time requested during a scan is applied only between
+                    // complete averages, on the port this worker already has open, so the device is
+                    // never opened twice.
+                    if (SetIntegrationTimeWhenReady && GoodRead)
+                    {
+                        SetIntegrationTime(ref COMPort);
+                    }
 
-                //If the read wasn't good, then request a new spectrum
-                //if we should be repeating the scan or are in the middle
-                //of an average, send a new 'Scan' command
-                ContinueScan = (CancelAverage == false) && ((GoodRead == false) || (RepeatScan == true));
-                if (ContinueScan)
-                {
-                    COMPort.WriteLine("S");
-                    StartTime = DateTime.Now;
-                }
+                    //If the read wasn't good, then request a new spectrum
+                    //if we should be repeating the scan or are in the middle
+                    //of an average, send a new 'Scan' command
+                    ContinueScan = (CancelAverage == false) && ((GoodRead == false) || (RepeatScan == true));
+                    if (ContinueScan)
+                    {
+                        COMPort.WriteLine("S");
+                        StartTime = DateTime.Now;
+                    }
 
-                //Signify the end of this scan pass
-                this.Invoke(Delegate, new object[] { 100 });
+                    //Signify the end of this scan pass
+                    this.Invoke(Delegate, new object[] { 100 });
 
-                if (CorrSum)
-                {
-                    GoodReads++;
-                    // The same temps buffer is handed to the UI thread and reused on the next
-                    // pass. Invoke blocks until AddSpectrumAndPlot returns, so the data is
-                    // consumed before it is overwritten.
-                    this.Invoke(Delegate2, new object[] { temps, DateTime.Now });
-                }
-                else
-                {
-                    BadReads++;
-                }
+                    if (CorrSum)
+                    {
+                        GoodReads++;
+                        // The same temps buffer is handed to the UI thread and reused on the next
+                        // pass. Invoke blocks until AddSpectrumAndPlot returns, so the data is
+                        // consumed before it is overwritten.
+                        this.Invoke(Delegate2, new object[] { temps, DateTime.Now });
+                    }
+                    else
+                    {
+                        BadReads++;
+                    }
 
-                if (AbortAll)
-                {
-                    ContinueScan = false;
-                }
-            } while (ContinueScan);
-            // Exceptions from Open, ReadByte or Invoke leave the worker without reaching Close.
-            // They surface in RunWorkerCompleted, which still resets the scan state.
-            COMPort.Close();
+                    if (AbortAll)
+                    {
+                        ContinueScan = false;
+                    }
+                } while (ContinueScan);
+            }
+            finally
+            {
+                // Also reached when ReadByte or an Invoke on a closed window throws; the
+                // exception still surfaces in RunWorkerCompleted, which resets the scan state.
+                COMPort.Close();
+            }
         }
 
         private void ScanWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -77,8 +77,13 @@ namespace SpectrumStudioMDI.Tests
                 frmParent Parent = new frmParent();
                 Parent.Show();
                 // The test host's start folder is not the program's, so the catalogue beside the
-                // tests is used.
-                Parent.Lines = new SpecLines(AppDomain.CurrentDomain.BaseDirectory);
+                // tests is used, in a copy that also holds a backup of one lines file.
+                string Root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+                string Catalogue = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lines");
+                Directory.CreateDirectory(Path.Combine(Root, "Lines"));
+                foreach (string Name in new[] { "Na.lines.csv", "Ca.lines.csv", "Na.lines.csv.bak" })
+                    File.Copy(Path.Combine(Catalogue, Name.Replace(".bak", "")), Path.Combine(Root, "Lines", Name));
+                Parent.Lines = new SpecLines(Root);
                 frmChild Child = OpenSpectrum(Parent);
                 ScatterGraph Graph = Child.Graph;
                 ListView Found = Ui.Field<ListView>(Child, "lstDisplay");

@@ -1,7 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using SpectrumStudioMDI.Properties;
 using Xunit;
@@ -27,6 +30,21 @@ namespace SpectrumStudioMDI.Tests
         {
             Ui.Field<ToolStripTextBox>(Child, Box).Text = Text;
             Ui.Call(Child, Box + "_Leave", null, EventArgs.Empty);
+        }
+
+        [DllImport("libc")]
+        static extern int readlink(string Link, byte[] Target, int Size);
+
+        // How many of this process's open files are the pseudo-terminal behind Port.
+        static int OpenCount(string Port)
+        {
+            Func<string, string> Target = Link =>
+            {
+                byte[] Name = new byte[256];
+                return Encoding.ASCII.GetString(Name, 0, Math.Max(0, readlink(Link, Name, Name.Length)));
+            };
+            string Terminal = Target(Port);
+            return Directory.GetFiles("/proc/self/fd").Count(Fd => Target(Fd) == Terminal);
         }
 
         static void ScanOnce(frmChild Child)
@@ -161,7 +179,7 @@ namespace SpectrumStudioMDI.Tests
         }
 
         [Fact]
-        public void ScanContinuousRepeatsUntilStoppedAndClosingWhileScanningAsksFirst()
+        public void ScanContinuousRepeatsUntilStoppedAndClosingWhileScanningAsksFirstThenReleasesThePort()
         {
             using (Simulator Device = new Simulator("/dev/ttyUSB3", ""))
             {
@@ -183,6 +201,8 @@ namespace SpectrumStudioMDI.Tests
                     Click(Child, "btnScanContinuous");
                     Assert.Single(Ui.Answering(() => Child.Close(), Dialog => Dialog.DialogResult = DialogResult.Yes));
                     Assert.True(Child.IsDisposed);
+                    Ui.WaitFor(() => !Ui.Field<BackgroundWorker>(Child, "ScanWorker").IsBusy);
+                    Assert.Equal(0, OpenCount("/dev/ttyUSB3"));
                     Assert.Equal(0, Ui.Field<TabControl>(Parent, "tabCtrl").TabCount);
                     Assert.True(Ui.Field<ToolStripMenuItem>(Parent, "itmFindSpectrometers").Enabled);
                     Parent.Close();
