@@ -110,9 +110,9 @@ namespace SpectrumStudioMDI
             this.useCurrentSpectrumAsBrightLevelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.clearBrightLevelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHotKeys = new System.Windows.Forms.MenuStrip();
-            this.itmScanOnce = new System.Windows.Forms.ToolStripMenuItem();
+            this.itmSpectrometerControls = new System.Windows.Forms.ToolStripMenuItem();
             this.itmScanContinuous = new System.Windows.Forms.ToolStripMenuItem();
-            this.scanOnceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.itmScanOnce = new System.Windows.Forms.ToolStripMenuItem();
             this.itmStopScan = new System.Windows.Forms.ToolStripMenuItem();
             this.lstToolbarImages = new System.Windows.Forms.ImageList(this.components);
             this.tableLayoutPanel1.SuspendLayout();
@@ -838,7 +838,7 @@ namespace SpectrumStudioMDI
             // 
             this.mnuHotKeys.Dock = System.Windows.Forms.DockStyle.None;
             this.mnuHotKeys.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.itmScanOnce});
+            this.itmSpectrometerControls});
             this.mnuHotKeys.Location = new System.Drawing.Point(0, 0);
             this.mnuHotKeys.Name = "mnuHotKeys";
             this.mnuHotKeys.Size = new System.Drawing.Size(146, 24);
@@ -846,16 +846,16 @@ namespace SpectrumStudioMDI
             this.mnuHotKeys.Text = "menuStrip1";
             this.mnuHotKeys.Visible = false;
             // 
-            // itmScanOnce
+            // itmSpectrometerControls
             // 
-            this.itmScanOnce.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.itmSpectrometerControls.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.itmScanContinuous,
-            this.scanOnceToolStripMenuItem,
+            this.itmScanOnce,
             this.itmStopScan});
-            this.itmScanOnce.Name = "itmScanOnce";
-            this.itmScanOnce.ShortcutKeys = System.Windows.Forms.Keys.F6;
-            this.itmScanOnce.Size = new System.Drawing.Size(138, 20);
-            this.itmScanOnce.Text = "Spectrometer Controls";
+            this.itmSpectrometerControls.Name = "itmSpectrometerControls";
+            this.itmSpectrometerControls.ShortcutKeys = System.Windows.Forms.Keys.F6;
+            this.itmSpectrometerControls.Size = new System.Drawing.Size(138, 20);
+            this.itmSpectrometerControls.Text = "Spectrometer Controls";
             // 
             // itmScanContinuous
             // 
@@ -865,13 +865,13 @@ namespace SpectrumStudioMDI
             this.itmScanContinuous.Text = "Scan Continuous";
             this.itmScanContinuous.Click += new System.EventHandler(this.btnScanContinuous_Click);
             // 
-            // scanOnceToolStripMenuItem
+            // itmScanOnce
             // 
-            this.scanOnceToolStripMenuItem.Name = "scanOnceToolStripMenuItem";
-            this.scanOnceToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
-            this.scanOnceToolStripMenuItem.Size = new System.Drawing.Size(183, 22);
-            this.scanOnceToolStripMenuItem.Text = "Scan Once";
-            this.scanOnceToolStripMenuItem.Click += new System.EventHandler(this.btnScanOnce_Click);
+            this.itmScanOnce.Name = "itmScanOnce";
+            this.itmScanOnce.ShortcutKeys = System.Windows.Forms.Keys.F5;
+            this.itmScanOnce.Size = new System.Drawing.Size(183, 22);
+            this.itmScanOnce.Text = "Scan Once";
+            this.itmScanOnce.Click += new System.EventHandler(this.btnScanOnce_Click);
             // 
             // itmStopScan
             // 
@@ -975,9 +975,9 @@ namespace SpectrumStudioMDI
         private NationalInstruments.UI.XYCursor xyCursor1;
         private NationalInstruments.UI.XYCursor xyCursor2;
         private System.Windows.Forms.MenuStrip mnuHotKeys;
-        private System.Windows.Forms.ToolStripMenuItem itmScanOnce;
+        private System.Windows.Forms.ToolStripMenuItem itmSpectrometerControls;
         private System.Windows.Forms.ToolStripMenuItem itmScanContinuous;
-        private System.Windows.Forms.ToolStripMenuItem scanOnceToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem itmScanOnce;
         private System.Windows.Forms.ToolStripMenuItem itmStopScan;
         private System.Windows.Forms.ToolStripButton btnDefaultCursor;
         private System.Windows.Forms.ToolStripButton btnPanXY;
