@@ -335,8 +335,6 @@ namespace SpectrumStudioMDI
                 int intAccumCounter = 0;
 
                 DateTime StartTime = DateTime.Now;
-                int GoodReads = 0;
-                int BadReads = 0;
                 int Status;
                 // Each value is wrapped in paramLock because the fields are written from the UI thread
                 // (buttons, text boxes, closing) and read from the ScanWorker thread inside the scan
@@ -352,16 +350,15 @@ namespace SpectrumStudioMDI
                 //object from a thread that doesn't own that object
                 //We can use .Invoke here because  we don't want to 
                 //return until we're sure the GUI has the latest progress info
-                UpdateProgressDelegate Delegate = new UpdateProgressDelegate(ShowProgress);
+                UpdateProgressDelegate ProgressDelegate = new UpdateProgressDelegate(ShowProgress);
 
-                AddSpectrumAndPlotDelegate Delegate2 = new AddSpectrumAndPlotDelegate(AddSpectrumAndPlot);
+                AddSpectrumAndPlotDelegate PlotDelegate = new AddSpectrumAndPlotDelegate(AddSpectrumAndPlot);
 
                 string strResponse = "";
 
                 //For the checksum compare: the sum of the data bytes that
                 //the spectrometer sends should equal the sent checksum byte
                 int counter;
-                int ByteCount;
                 int NewValue;
                 double restemp;
                 int intFirstHalf;
@@ -375,7 +372,6 @@ namespace SpectrumStudioMDI
                 {
                     Status = 0;
                     counter = 0;
-                    ByteCount = -1;
                     NewValue = 0;
                     intFirstHalf = 0;
                     LastValue = 0;
@@ -426,9 +422,9 @@ namespace SpectrumStudioMDI
                                 Percent = 100;
 
                             if (ReceivedAck)
-                                this.Invoke(Delegate, new object[] { Percent });
+                                this.Invoke(ProgressDelegate, new object[] { Percent });
                             else
-                                this.Invoke(Delegate, new object[] { 0 });
+                                this.Invoke(ProgressDelegate, new object[] { 0 });
 
                             //if we're over 500ms late and nothing arrived, give up on this pass
                             if ((XtraDelay > 500) && (COMPort.BytesToRead == 0))
@@ -444,7 +440,6 @@ namespace SpectrumStudioMDI
                         }
                         else
                         {
-                            ByteCount++;
                             NewValue = COMPort.ReadByte();
                             if (ReceivedAck)
                             {
@@ -546,19 +541,14 @@ namespace SpectrumStudioMDI
                     }
 
                     //Signify the end of this scan pass
-                    this.Invoke(Delegate, new object[] { 100 });
+                    this.Invoke(ProgressDelegate, new object[] { 100 });
 
                     if (CorrSum)
                     {
-                        GoodReads++;
                         // The same temps buffer is handed to the UI thread and reused on the next
                         // pass. Invoke blocks until AddSpectrumAndPlot returns, so the data is
                         // consumed before it is overwritten.
-                        this.Invoke(Delegate2, new object[] { temps, DateTime.Now });
-                    }
-                    else
-                    {
-                        BadReads++;
+                        this.Invoke(PlotDelegate, new object[] { temps, DateTime.Now });
                     }
 
                     if (AbortAll)
@@ -646,7 +636,7 @@ namespace SpectrumStudioMDI
                 string str = "";
                 COMPort.WriteLine("I" + TargetIntegrationTime.ToString("0"));
                 System.Threading.Thread.Sleep(DELAY_TIME);
-                str = COMPort.ReadExisting();
+                COMPort.ReadExisting();
                 COMPort.WriteLine("?I");
                 System.Threading.Thread.Sleep(DELAY_TIME);
                 int i, iMax = COMPort.BytesToRead;
@@ -1004,10 +994,9 @@ namespace SpectrumStudioMDI
             // The current view is popped first and the previous one is then only peeked, so it
             // stays as the base for a later undo. Once the stack is empty, both axes go back to
             // autoscaling.
-            AxisRange last;
             if (UndoZoomBuffer.Count > 0)
             {
-                last = UndoZoomBuffer.Pop();
+                UndoZoomBuffer.Pop();
             }
 
 
