@@ -89,9 +89,8 @@ namespace SpectrumStudioMDI
             }
 
             //Update any coefficients   
-            double[] C = GetSpectrometerC();
-            Coefficients = C;
-            Spectrum.SetWavelength(C);
+            Coefficients = GetSpectrometerC();
+            Spectrum.SetWavelength(Coefficients);
 
 
             //Set up logging parameters so that the spectrum can handle
@@ -1225,12 +1224,12 @@ namespace SpectrumStudioMDI
         private void btnSettings_Click(object sender, EventArgs e)
         {
             //Bring up a form with calibration settings
-            frmCalibrate Settings = new frmCalibrate();
-            Settings.Initialize(Coefficients, FactoryCoefficients);
-            if (Settings.ShowDialog() == DialogResult.OK)
+            frmCalibrate Dialog = new frmCalibrate();
+            Dialog.Initialize(Coefficients, FactoryCoefficients);
+            if (Dialog.ShowDialog() == DialogResult.OK)
             {
                 //Update and save the values
-                Coefficients = Settings.Coefficients;
+                Coefficients = Dialog.Coefficients;
                 UpdateSavedOverrides(Coefficients);
                 Spectrum.SetWavelength(Coefficients);
                 Graph.PlotXY(Spectrum.XAxis, Spectrum.Average);
