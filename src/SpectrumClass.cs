@@ -15,7 +15,7 @@ namespace SpectrumStudioMDI
             Wavenumber
         }
 
-        private const int Pixels = 2048;
+        public const int Pixels = 2048;
         public double[] Wavelength = new double[Pixels];
         public double[] Average = new double[Pixels];
         private double[] _Sum = new double[Pixels];

@@ -338,7 +338,7 @@ namespace SpectrumStudioMDI
                 // Each value is wrapped in paramLock because the fields are written from the UI thread
                 // (buttons, text boxes, closing) and read from the ScanWorker thread inside the scan
                 // loop.
-                double[] temps = new double[2048];
+                double[] temps = new double[SpectrumClass.Pixels];
 
                 TimeSpan ts;
                 DateTime UpdateTime = DateTime.Now;
@@ -446,7 +446,7 @@ namespace SpectrumStudioMDI
 
                                 // Exactly 2048 pixels are decoded. The first byte after the last pixel
                                 // is taken as the checksum, and nothing past it is read as data.
-                                if (counter < 2048)
+                                if (counter < SpectrumClass.Pixels)
                                 {
                                     // In the data stream a byte of 128 is an escape marker; it is
                                     // recognised only when Status is 0, so a 128 that arrives as the
@@ -1032,11 +1032,11 @@ namespace SpectrumStudioMDI
                 {
                     // In wavenumber mode the cursor position (k = 2*pi/lambda in 1/cm) is
                     // converted back to wavelength in nm so the line lookup always works in nm.
-                    CursorPos = (6.28318530718 / e.XPosition) * 1e7;
+                    CursorPos = (2 * Math.PI / e.XPosition) * 1e7;
                 }
                 // The search window is plus or minus 1% of the calibrated span across all 2048
                 // pixels, whatever the x-axis mode. Example: 400-900 nm gives a tolerance of 5 nm.
-                double Tolerance = (Spectrum.Wavelength[2047] - Spectrum.Wavelength[0]) / 100;
+                double Tolerance = (Spectrum.Wavelength[SpectrumClass.Pixels - 1] - Spectrum.Wavelength[0]) / 100;
 
                 string[] Info = new string[3];
 
