@@ -107,7 +107,7 @@ namespace SpectrumStudioMDI
 			string record;
 			string[] recordData;
 			double lambda;
-			int lineStregth;
+			int lineStrength;
 			int ionStage;
 			// Cleared first so deselected species and changed limits take effect on every rebuild.
 			LinesDict.Clear();
@@ -124,9 +124,9 @@ namespace SpectrumStudioMDI
 										// A field that fails to parse becomes 0, so such rows pass
 										// the strength filter only when MinLineStrength is 0 or
 										// less.
-										int.TryParse(recordData[2], out lineStregth);
+										int.TryParse(recordData[2], out lineStrength);
 										int.TryParse(recordData[1], out ionStage);
-										if ((lineStregth >= MinLineStrength) && (ionStage <= MaxIonization) && (ionStage >= 0) && (ionStage < RomeNumber.Length)) {
+										if ((lineStrength >= MinLineStrength) && (ionStage <= MaxIonization) && (ionStage >= 0) && (ionStage < RomeNumber.Length)) {
 											// Invariant culture keeps '.' as the decimal separator
 											// regardless of the system locale.
 											double.TryParse(recordData[0], NumberStyles.Any, CultureInfo.InvariantCulture, out lambda);
@@ -146,7 +146,7 @@ namespace SpectrumStudioMDI
 											}
 											// ionStage indexes the ten-entry suffix table; rows
 											// outside 0..9 are skipped by the test above.
-											LinesDict[intPart].Add(lambda, new LineRecord(kvp.Key + RomeNumber[ionStage], ionStage, recordData[0], lineStregth));
+											LinesDict[intPart].Add(lambda, new LineRecord(kvp.Key + RomeNumber[ionStage], ionStage, recordData[0], lineStrength));
 										}
 									}
 								}

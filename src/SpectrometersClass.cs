@@ -57,7 +57,7 @@ namespace SpectrumStudioMDI
             string Response;
             int Count;
             int i;
-            int Temp;
+            int DataStart;
             int[] Sensitivities;
             int[] RawBytes;
             int ReadByte;
@@ -135,12 +135,12 @@ namespace SpectrumStudioMDI
                                     // Sensitivity bytes run from just after "ACK\r\n" (5 chars) up
                                     // to the last CRLF; e.g. ACK ending at index 4 and last CRLF
                                     // at 20 gives bytes 5..19, 15 values.
-                                    Temp = Response.IndexOf("ACK\r\n") + 5;
+                                    DataStart = Response.IndexOf("ACK\r\n") + 5;
                                     Count = Response.LastIndexOf("\r\n");
                                     // If the last CRLF is the ACK's own, the length is negative
                                     // and the catch yields an empty array.
-                                    Sensitivities = new int[Count - Temp];
-                                    for (i = Temp; i < Count; i++) { Sensitivities[i - Temp] = RawBytes[i]; }
+                                    Sensitivities = new int[Count - DataStart];
+                                    for (i = DataStart; i < Count; i++) { Sensitivities[i - DataStart] = RawBytes[i]; }
                                 }
                             }
                             catch { Sensitivities = new int[0]; }
