@@ -132,6 +132,7 @@ namespace SpectrumStudioMDI.Tests
                 ScanOnce(Child);
                 Assert.Contains("integration time 120 ms", Child.Graph.Caption);
                 Click(Child, "btnScanContinuous");
+                Ui.WaitFor(() => (bool)Ui.Call(Child, "get_InScan"));
                 Enter(Child, "tbIntegrationTime", "80");
                 Assert.Equal(Color.Red, Box.ForeColor);
                 Ui.WaitFor(() => Box.ForeColor == Color.Black);
@@ -199,6 +200,7 @@ namespace SpectrumStudioMDI.Tests
                     Assert.Equal(Scans, Device.Count("S"));
                     Assert.True(Ui.Field<ToolStripMenuItem>(Parent, "itmFindSpectrometers").Enabled);
                     Click(Child, "btnScanContinuous");
+                    Ui.WaitFor(() => (bool)Ui.Call(Child, "get_InScan"));
                     Assert.Single(Ui.Answering(() => Child.Close(), Dialog => Dialog.DialogResult = DialogResult.Yes));
                     Assert.True(Child.IsDisposed);
                     Ui.WaitFor(() => !Ui.Field<BackgroundWorker>(Child, "ScanWorker").IsBusy);
